@@ -1,0 +1,232 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+
+/// <summary>
+/// Runs a survival session. It spawns waves from one pool per hazard type, raises difficulty with
+/// distance, and shows the survival level-complete screen after game over.
+/// </summary>
+public class Done_GameControllerSurvival : MonoBehaviour
+{
+	public GameObject[] hazards;
+	public Vector3 spawnValues;
+	public int hazardCount;
+	public float spawnWait;
+	public float startWait;
+	public float waveWait;
+	
+	private float totalDistance;
+	public  GameObject spawnText;
+
+	public GameObject levelComplete;
+	public GameObject displayText;
+		
+	public Material firstMatEnemy;
+	public Material secondMatEnemy;
+
+	public Done_BGScroller background;
+
+	public GUIText scoreText;
+	public GUIText missionText;
+	public Done_PauseMenu pauseScript;
+	private float time;
+	int enemySpawn  = 4;
+	private bool gameOver;
+	private int score;
+	private GameObject textShow;
+
+	private List<List<GameObject>> poolList;
+	private int totalEnemys;
+
+	private Achievements achiv;
+	void Start ()
+	{
+		// Reuses an Achievements component already on this object, so a second one is never added.
+		if(!gameObject.GetComponent<Achievements>()){
+			achiv = gameObject.AddComponent("Achievements") as Achievements;
+		}else{
+			achiv = gameObject.GetComponent<Achievements>();
+		}
+		// This must run before CreateObjectPools so that every pooled copy of hazards[0] is cloned
+		// with these materials.
+		hazards[0].transform.Find("vehicle_enemyShip").renderer.materials = new Material[2]{firstMatEnemy, secondMatEnemy};
+		CreateObjectPools();
+		gameOver = false;
+		score = 0;
+		UpdateScore ();
+		StartCoroutine (SpawnWaves ());
+		Debug.Log("Rotacion" +hazards[hazards.Length-1].transform.rotation.eulerAngles.y);
+	}
+	
+	void Update ()
+	{
+		if(!pauseScript.pause){
+			time += Time.deltaTime;
+			if(!gameOver)
+			{
+				// The time value keeps growing, so the distance gained each frame keeps growing
+				// too. At time = 60 s, each frame adds 0.5.
+				totalDistance += time / 120;
+				missionText.text = (totalDistance).ToString("0");
+
+			
+			}
+			background.scrollSpeed -= Time.deltaTime * 0.01f;
+		}
+		// Each tier takes effect only while the distance is inside its 1-unit window, and only
+		// while enemySpawn still holds the earlier value.
+		if(totalDistance > 500 && totalDistance < 501){
+			enemySpawn = 3;
+		}
+		if(totalDistance > 700 && totalDistance < 701){
+			enemySpawn = 2;
+		}
+		if(totalDistance > 1300 && totalDistance < 1301){
+			enemySpawn = 1;
+		}
+		if(totalDistance > 4000 && totalDistance < 4001){
+			enemySpawn = 0;
+		}
+
+	}
+
+	
+	IEnumerator SpawnWaves ()
+	{
+		yield return new WaitForSeconds (startWait);
+
+
+		while (true) {
+			for (int i = 0; i < hazardCount; i++) {
+			if (gameOver) {
+					break;
+				}
+				// The int upper bound of Random.Range is exclusive, so the last enemySpawn hazards
+				// are left out. With 6 hazards and enemySpawn = 4, only indices 0 and 1 spawn. At
+				// 0, indices 0 to 5 spawn. hazards.Length must stay above enemySpawn.
+				GameObject hazardt = getPooledObject(Random.Range(0, hazards.Length-enemySpawn));
+				hazardt.transform.position = new Vector3 (Random.Range(-spawnValues.x, spawnValues.x), spawnValues.y, spawnValues.z);
+				// Pooled objects keep their old state, so each behaviour is restarted on every
+				// reuse.
+				hazardt.SetActive(true);
+				if(hazardt.GetComponent<Done_DestroyByTime> () != null)
+					hazardt.GetComponent<Done_DestroyByTime>().startAutoDestruction();
+				if(hazardt.GetComponent<Done_WeaponController> () != null)
+					hazardt.GetComponent<Done_WeaponController>().startFire();
+				if(hazardt.GetComponent<Done_EvasiveManeuver> () != null)
+					hazardt.GetComponent<Done_EvasiveManeuver>().startEvade();
+				if(hazardt.GetComponent<Done_Mover> () != null)
+					hazardt.GetComponent<Done_Mover>().incrementSpeed(Time.deltaTime*15);
+				yield return new WaitForSeconds (spawnWait);
+			}
+
+		
+			yield return new WaitForSeconds (waveWait);
+			
+			// Game over is checked again only after waveWait, so the level-complete screen appears
+			// after that delay.
+			if (gameOver) {
+					GameObject complete = Instantiate(levelComplete, new Vector3(0,0,3.78F), Quaternion.identity) as GameObject;
+					// missionText uses the "0" format, so the receiver can parse the distance as
+					// an int.
+					complete.GetComponent<Done_LevelCompleteSurvival>().updateScores(""+score, missionText.text);
+				break;
+			}
+			// Both waits shrink each wave until they are at or below 0.5. The last step can go a
+			// little under 0.5.
+			if(spawnWait > 0.5f){
+				spawnWait -= Time.deltaTime*5;
+			}
+			if(waveWait > 0.5f){
+				waveWait -= Time.deltaTime*5;
+			}
+		}
+	}
+	public void showScoreText(string point)
+	{
+		Vector3 spawnPosition = spawnText.transform.position;
+		Quaternion spawnRotation = Quaternion.identity;
+		GameObject ovject = Instantiate(spawnText, spawnPosition, spawnRotation) as GameObject;
+		ovject.GetComponent<GUIText>().text = point;
+		ovject.GetComponent<Done_TextPosition>().startShowScore();
+	}
+	public void AddScore (int newScoreValue)
+	{
+		score += newScoreValue;
+		// Only a score value of exactly 20 counts as an enemy kill.
+		if(newScoreValue == 20){
+			totalEnemys ++;
+		}
+		if(totalEnemys == 3){
+			achiv.unlockAchievement(AchievementName.TRIPLEKILL);
+		}
+		if(totalEnemys == 5){
+			achiv.unlockAchievement(AchievementName.PENTAKILL);
+		}
+		if(totalEnemys == 50){
+			achiv.unlockAchievement(AchievementName.WHAT_A_GOD);
+		}
+		// Equality checks unlock only when the score lands exactly on the value.
+		if(score == 5000){
+			achiv.unlockAchievement(AchievementName.GOOD_BATTLE);
+		}
+		if(score == 50000){
+			achiv.unlockAchievement(AchievementName.NO_LIFE);
+		}
+		UpdateScore ();
+	}
+	
+	void UpdateScore ()
+	{
+		scoreText.text = "$" + score;
+	}
+
+	
+	/// <summary>
+	/// This only sets the flag. The spawn loop stops at its next check.
+	/// </summary>
+	public void GameOver ()
+	{
+
+		UnityAdsScript.instance.showVideoAd();
+		pauseScript.gameObject.SetActive(false);
+		gameOver = true;
+	}
+	/// <summary>
+	/// Pool indices match hazards indices. Each pool starts with one inactive instance.
+	/// </summary>
+	private void CreateObjectPools()
+	{
+		poolList = new List<List<GameObject>>();
+		for(int j = 0; j < hazards.Length; j++){
+			List<GameObject> tempList = new List<GameObject>();
+			Vector3 sP = new Vector3 (Random.Range(-spawnValues.x, spawnValues.x), spawnValues.y, spawnValues.z);
+			Quaternion sR = Quaternion.Euler(hazards[j].transform.eulerAngles);
+			GameObject ovject = (GameObject) Instantiate(hazards[j], sP, sR);
+			ovject.SetActive(false);
+			tempList.Add(ovject);
+			poolList.Add(tempList);
+			Debug.Log("Rotacion" +ovject.transform.rotation.eulerAngles.y);
+		}
+	}
+	/// <summary>
+	/// Returns the first inactive instance. If none is inactive, it adds one, so it never returns
+	/// null.
+	/// </summary>
+	private GameObject getPooledObject(int objectType)
+	{
+		List<GameObject> tempList = poolList[objectType];
+		for(int i = 0; i < tempList.Count; i++){
+			if(!tempList[i].activeInHierarchy){
+				return tempList[i];
+			}
+		}
+		
+		Vector3 sP = new Vector3 (Random.Range(-spawnValues.x, spawnValues.x), spawnValues.y, spawnValues.z);
+		Quaternion sR = Quaternion.Euler(hazards[objectType].transform.eulerAngles);
+		GameObject ovject = (GameObject) Instantiate(hazards[objectType], sP, sR);
+		ovject.SetActive(false);
+		tempList.Add(ovject);
+		return ovject;		
+	}
+}
