@@ -194,6 +194,7 @@ public class Done_GameControllerBoss : MonoBehaviour
 			GameObject sText = Instantiate (levelComplete, new Vector3 (0, 0, 3.71f), Quaternion.identity) as GameObject;
 			sText.GetComponent<Done_LevelComplete> ().setNextLevel (NextLevelName);
 			sText.GetComponent<Done_LevelComplete> ().updateScores("Score: " + scoreText.text, "Score = " + missionScoreStar, goldAsteroidFlag, missionScoreStarFlag);
+			sText.GetComponent<Done_LevelComplete> ().updateTotalScore (score);
 		}
 	}
 	

@@ -166,11 +166,11 @@ public class Done_GameControllerSurvival : MonoBehaviour
 		if(totalEnemys == 50){
 			achiv.unlockAchievement(AchievementName.WHAT_A_GOD);
 		}
-		// Equality checks unlock only when the score lands exactly on the value.
-		if(score == 5000){
+		// Reached once the score is at or past the value; each achievement is reported only once.
+		if(score >= 5000){
 			achiv.unlockAchievement(AchievementName.GOOD_BATTLE);
 		}
-		if(score == 50000){
+		if(score >= 50000){
 			achiv.unlockAchievement(AchievementName.NO_LIFE);
 		}
 		UpdateScore ();

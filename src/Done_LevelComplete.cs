@@ -52,8 +52,8 @@ public class Done_LevelComplete : MonoBehaviour {
         }
 	}
     /// <summary>
-    /// The all-stars check runs before this level's stars are saved below, so it reads only earlier
-    /// saves.
+    /// This level's stars are saved before the all-stars check, so the run that earns the last star
+    /// counts.
     /// </summary>
     public void updateScores(string totalScore,string missionScore,bool goldAsteroidFlag,bool missionScoreStarFlag)
     {
@@ -71,6 +71,13 @@ public class Done_LevelComplete : MonoBehaviour {
             }
             achiv.unlockAchievement(AchievementName.DONE);
         }
+        // Star1 is stored on every completion. Star2 and Star3 depend on the flags. Keys take the
+        // form "LevelN-StarK".
+        PlayerPrefs.SetInt(Application.loadedLevelName + "-Star1", 1);
+        if (goldAsteroidFlag)
+            PlayerPrefs.SetInt(Application.loadedLevelName + "-Star2", 1);
+        if (missionScoreStarFlag)
+            PlayerPrefs.SetInt(Application.loadedLevelName + "-Star3", 1);
         if (this.isAllStarsUnlocked())
         {
 
@@ -93,13 +100,6 @@ public class Done_LevelComplete : MonoBehaviour {
         this.goldAsteroidFlag = goldAsteroidFlag;
         this.missionScoreFlag = missionScoreStarFlag;
 
-        // Star1 is stored on every completion. Star2 and Star3 depend on the flags. Keys take the
-        // form "LevelN-StarK".
-        PlayerPrefs.SetInt(Application.loadedLevelName + "-Star1", 1);
-        if (goldAsteroidFlag)
-            PlayerPrefs.SetInt(Application.loadedLevelName + "-Star2", 1);
-        if (missionScoreStarFlag)
-            PlayerPrefs.SetInt(Application.loadedLevelName + "-Star3", 1);
         StartCoroutine(animateLevelComplete());
     }
 
