@@ -116,7 +116,8 @@ public class Host
 	}
 
 	/// <summary>
-	/// Prints each active object with its position, materials and visible text, then what OnGUI drew.
+	/// Prints each active object with its position, materials, animation and visible text, then what
+	/// OnGUI drew.
 	/// </summary>
 	void show ()
 	{
@@ -125,6 +126,8 @@ public class Host
 			string line = "  " + o.name + " " + o.transform.position;
 			if (o.renderer && o.renderer.materials.Length > 0)
 				line += " [" + string.Join (", ", o.renderer.materials.Select (m => m ? m.name : "none")) + "]";
+			if (o.animation && o.animation.playing != null)
+				line += " playing " + o.animation.playing;
 			if (o.guiText && o.guiText.enabled && o.guiText.text != "")
 				line += " \"" + o.guiText.text.Replace ("\n", "\\n") + "\"";
 			output.WriteLine (line);
