@@ -43,15 +43,14 @@ public class Game
 		Assert.Contains ("scene ", play (clicks.Select (c => "click " + c).Concat (new[] { "wait 3.5" }).ToArray ()));
 	}
 
-	/// <summary>Fires in half-second bursts until the screen shows the text; what it showed then.</summary>
+	/// <summary>Fires in short bursts until the screen shows the text; all that was printed meanwhile.</summary>
 	public string fireUntil (string text, float seconds)
 	{
-		for (float t = 0; t < seconds; t += 0.5f) {
-			string screen = play ("hold 0.5", "show");
-			if (screen.Contains (text))
-				return screen;
-		}
-		throw new Exception ("never showed " + text);
+		string printed = "";
+		for (float t = 0; t < seconds && !printed.Contains (text); t += 0.2f)
+			printed += play ("hold 0.2", "show");
+		Assert.Contains (text, printed);
+		return printed;
 	}
 
 	public static T find<T> (string name) where T : Component
