@@ -264,9 +264,10 @@ public static class Scenes
 	}
 
 	/// <summary>
-	/// The parts that a story level and survival share; it returns the pause menu.
+	/// The parts that a story level and survival share: the player, the pause menu and the game
+	/// controller, whose wave and display fields are set here.
 	/// </summary>
-	static Done_PauseMenu playfield ()
+	static T playfield<T> (string missionText) where T : MonoBehaviour
 	{
 		camera (0, 20, 6, Quaternion.Euler (90, 0, 0));
 		make ("Ads", null, 0, 0, 0).AddComponent<UnityAdsScript> ();
@@ -295,31 +296,35 @@ public static class Scenes
 		pause.resumeButton.SetActive (false);
 		pause.restartButton.SetActive (false);
 		pause.menuButton.SetActive (false);
-		return pause;
-	}
 
-	static GameObject scoreText ()
-	{
-		GameObject o = make ("ScoreText", null, 0, 10, 8);
-		o.AddComponent<GUIText> ();
-		Done_TextPosition rise = o.AddComponent<Done_TextPosition> ();
+		GameObject controller = make ("GameController", null, 0, 0, 0);
+		controller.tag = "GameController";
+		T game = controller.AddComponent<T> ();
+		GameObject display = make ("Display", null, 0, 10, 0);
+		GameObject rising = make ("ScoreText", null, 0, 10, 8);
+		rising.AddComponent<GUIText> ();
+		Done_TextPosition rise = rising.AddComponent<Done_TextPosition> ();
 		rise.speed = 1;
 		rise.lifetime = 1;
-		return Engine.prefab (o);
+		set (game, "spawnText", Engine.prefab (rising));
+		set (game, "spawnValues", new Vector3 (1, 0, 16));
+		set (game, "hazardCount", 4);
+		set (game, "spawnWait", 0.75f);
+		set (game, "startWait", 1f);
+		set (game, "waveWait", 2f);
+		set (game, "firstMatEnemy", new Material ("EnemyHull"));
+		set (game, "secondMatEnemy", new Material ("EnemyTrim"));
+		set (game, "displayText", display);
+		set (game, "scoreText", text ("Score", display, -4, 0, 15, ""));
+		set (game, "missionText", text (missionText, display, 0, 0, 15, ""));
+		set (game, "pauseScript", pause);
+		return game;
 	}
 
 	static void level (int number)
 	{
-		Done_PauseMenu pause = playfield ();
-		GameObject controller = make ("GameController", null, 0, 0, 0);
-		controller.tag = "GameController";
-		Done_GameControllerBoss game = controller.AddComponent<Done_GameControllerBoss> ();
+		Done_GameControllerBoss game = playfield<Done_GameControllerBoss> ("Mission");
 		game.hazards = new[] { enemyShip (), asteroid ("Asteroid", 10), asteroid ("GoldAsteroid", 40) };
-		game.spawnValues = new Vector3 (1, 0, 16);
-		game.hazardCount = 4;
-		game.spawnWait = 0.75f;
-		game.startWait = 1;
-		game.waveWait = 2;
 		game.missionEnemys = 4;
 		game.missionScoreStar = 150;
 		game.NextLevelName = number < 12 ? "Level" + (number + 1) : "MainMenu";
@@ -327,14 +332,7 @@ public static class Scenes
 		game.bossPref.AddComponent<Done_HealtBar> ();
 		game.bossPref.GetComponent<Done_DestroyByContact> ().damage = 50;
 		Engine.prefab (game.bossPref);
-		game.firstMatEnemy = new Material ("EnemyHull");
-		game.secondMatEnemy = new Material ("EnemyTrim");
-		game.spawnText = scoreText ();
-		game.displayText = make ("Display", null, 0, 10, 0);
-		game.scoreText = text ("Score", game.displayText, -4, 0, 15, "");
-		game.missionText = text ("Mission", game.displayText, 0, 0, 15, "");
 		game.restartText = text ("RestartText", null, 0, 10, 6, "");
-		game.pauseScript = pause;
 
 		GameObject results = make ("LevelComplete", null, 0, 0, 0);
 		Done_LevelComplete complete = results.AddComponent<Done_LevelComplete> ();
@@ -355,24 +353,9 @@ public static class Scenes
 
 	static void survival ()
 	{
-		Done_PauseMenu pause = playfield ();
-		GameObject controller = make ("GameController", null, 0, 0, 0);
-		controller.tag = "GameController";
-		Done_GameControllerSurvival game = controller.AddComponent<Done_GameControllerSurvival> ();
+		Done_GameControllerSurvival game = playfield<Done_GameControllerSurvival> ("Distance");
 		GameObject enemy = enemyShip (), rock = asteroid ("Asteroid", 10);
 		game.hazards = new[] { enemy, rock, asteroid ("BigAsteroid", 10), enemy, rock, asteroid ("GoldAsteroid", 40) };
-		game.spawnValues = new Vector3 (1, 0, 16);
-		game.hazardCount = 4;
-		game.spawnWait = 0.75f;
-		game.startWait = 1;
-		game.waveWait = 2;
-		game.firstMatEnemy = new Material ("EnemyHull");
-		game.secondMatEnemy = new Material ("EnemyTrim");
-		game.spawnText = scoreText ();
-		game.displayText = make ("Display", null, 0, 10, 0);
-		game.scoreText = text ("Score", game.displayText, -4, 0, 15, "");
-		game.missionText = text ("Distance", game.displayText, 0, 0, 15, "");
-		game.pauseScript = pause;
 		game.background = make ("Background", null, 0, -5, 6).AddComponent<Done_BGScroller> ();
 		game.background.scrollSpeed = -0.25f;
 		game.background.tileSizeZ = 30;
