@@ -134,10 +134,21 @@ public class PlayTests
 		Assert.True (number (fight, "Distance \\(.*\\) \"(\\d+)\"") > 20);
 		Assert.True (Game.find<Done_BGScroller> ("Background").scrollSpeed < -0.3f);
 		string screen = fight;
-		while (screen.Contains ("  Player ("))
+		for (int i = 0; i < 300 && screen.Contains ("  Player ("); i++)
 			screen = game.play ("wait 0.1", "show");
 		Assert.DoesNotContain ("SurvivalComplete", screen);
 		Assert.Contains ("\"Distance: ", game.play ("wait 2.5", "show"));
+	}
+
+	[Fact]
+	public void SurvivalTiersAddHazardsOnceTheDistancePassesFiveHundred ()
+	{
+		Game game = new Game ();
+		PlayerPrefs.SetFloat ("Fire Rate", 0.1f);
+		game.enter ("Survival");
+		string play = game.fireUntil ("  BigAsteroid (", 90);
+		string first = play.Substring (play.LastIndexOf ("screen ", play.IndexOf ("  BigAsteroid (")));
+		Assert.True (number (first, "Distance \\(.*\\) \"(\\d+)\"") > 500);
 	}
 
 	[Fact]
