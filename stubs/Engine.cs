@@ -11,7 +11,7 @@ namespace UnityEngine
 {
 	public static class Engine
 	{
-		public class Coroutine
+		internal class Coroutine
 		{
 			public MonoBehaviour owner;
 			public IEnumerator routine;
@@ -20,12 +20,12 @@ namespace UnityEngine
 		}
 
 		public static List<GameObject> objects = new List<GameObject> ();
-		public static List<Coroutine> coroutines = new List<Coroutine> ();
+		internal static List<Coroutine> coroutines = new List<Coroutine> ();
 		public static List<string> drawn = new List<string> ();
 		public static Dictionary<string, Action> scenes = new Dictionary<string, Action> ();
 		public static List<string> buildOrder = new List<string> ();
 		public static Action<string> report = Console.WriteLine;
-		public static string pendingLevel;
+		internal static string pendingLevel;
 		public static bool quit;
 		static int building;
 		static int frames;

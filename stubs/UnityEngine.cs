@@ -153,7 +153,7 @@ namespace UnityEngine
 	{
 		static Dictionary<string, object> values;
 
-		public static string file {
+		static string file {
 			get {
 				return Environment.GetEnvironmentVariable ("PLAYERPREFS_FILE") ?? Path.Combine (Environment.GetFolderPath (Environment.SpecialFolder.LocalApplicationData), "SpaceShooter", "PlayerPrefs.txt");
 			}
