@@ -170,7 +170,6 @@ public static class Scenes
 		shop.blackButton = button ("Equip", "EquipButton", screen, 0, -3, 0);
 		shop.textButton = text ("ButtonText", screen, 0, -4, 0, "");
 		shop.checkIcon = make ("Check", screen, 2, -3, 0);
-		shop.position = make ("Preview", screen, 0, 3, 0).transform;
 		button ("Back", "BackButton", screen, -4, -7, 0);
 		screen.SetActive (false);
 		return screen;
