@@ -126,8 +126,8 @@ public static class Scenes
 		button ("AchievementsShop", "ButtonAchievements", store, 0, -2, 0);
 		button ("Back", "BackButton", store, -4, -7, 0);
 		storeMenu.gunSkinStore = gunSkinStore (store, lang);
-		storeMenu.gunPowerStore = carousel<AchivementsStore> ("GunPowerStore", store, lang, "500");
-		storeMenu.achievementsStore = carousel<GunPowerStore> ("AchievementsStore", store, lang, "");
+		storeMenu.gunPowerStore = carousel<AchivementsStore> ("GunPowerStore", store, lang, "500", "Gun Level 1", "Fire rate +5%");
+		storeMenu.achievementsStore = carousel<GunPowerStore> ("AchievementsStore", store, lang, "", "", "");
 		store.SetActive (false);
 		buttons.storeMenu = store;
 
@@ -177,9 +177,9 @@ public static class Scenes
 
 	/// <summary>
 	/// A store that shows one item at a time (AchivementsStore, the gun power; GunPowerStore, the
-	/// achievements); price is the label's text as the scene gives it.
+	/// achievements); price, title and desc are the first item's texts as the scene gives them.
 	/// </summary>
-	static GameObject carousel<T> (string name, GameObject storeMenu, LanguageManager lang, string price) where T : MonoBehaviour
+	static GameObject carousel<T> (string name, GameObject storeMenu, LanguageManager lang, string price, string title, string desc) where T : MonoBehaviour
 	{
 		GameObject screen = make (name, null, 0, 0, 0);
 		T shop = screen.AddComponent<T> ();
@@ -188,8 +188,8 @@ public static class Scenes
 		set (shop, "xmlLang", lang);
 		set (shop, "back", button ("Previous", "BackShip", screen, -4, 0, 0));
 		set (shop, "next", button ("Next", "NextShip", screen, 4, 0, 0));
-		set (shop, "title", text ("Title", screen, 0, 4, 0, ""));
-		set (shop, "desc", text ("Description", screen, 0, 3, 0, ""));
+		set (shop, "title", text ("Title", screen, 0, 4, 0, title));
+		set (shop, "desc", text ("Description", screen, 0, 3, 0, desc));
 		set (shop, "priceObject", buy);
 		set (shop, "priceText", buy.AddComponent<GUIText> ());
 		buy.guiText.text = price;
