@@ -181,9 +181,10 @@ public class Done_GameControllerBoss : MonoBehaviour
 			
 		}
 		
-		// DestroyBoss only sets the flag. The results screen appears on the next AddScore call.
+		// DestroyBoss only sets the flag. The results screen appears on the next AddScore call, once.
 		if (bossDestoyed)
 		{
+			bossDestoyed = false;
 			//show ad
 			displayText.SetActive (false);
 			if (missionScoreStar <= score)

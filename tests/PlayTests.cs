@@ -28,6 +28,9 @@ public class PlayTests
 		Assert.Equal (bar.OrderByDescending (w => w), bar);
 		Assert.Contains ("\"Score: $", play);
 		Assert.Contains ("video ad shown", play);
+		// A hazard shot after the boss's fall brings no second results screen.
+		Game.find<Done_GameControllerBoss> ("GameController").AddScore (10);
+		Assert.Equal (1, Game.count (game.show (), "  LevelComplete ("));
 	}
 
 	[Fact]
