@@ -42,12 +42,12 @@ public class Done_PauseMenu : MonoBehaviour
 									resumeButton.SetActive (true);
 									restartButton.SetActive (true);
 									menuButton.SetActive (true);
+									return;
 							}
 						}
 				}
 			}
-			// Runs in the same frame as the block above, but pause is already true only when this
-			// click opened the menu, so one click never both opens and picks.
+			// The click that opened the menu returns above, so one click never both opens and picks.
 			if (Input.GetMouseButtonDown (0))
 			{
 			if (pause == true)

@@ -118,7 +118,9 @@ public class PlayTests
 	{
 		Game game = new Game ();
 		game.enter ("Arcade", "Lvl1");
-		Assert.Contains ("  Resume (", game.play ("wait 1", "click Pause", "show"));
+		// ButtonMenu stands right under Pause, behind it in the view from above.
+		Engine.objects.First (o => o.name == "ButtonMenu").transform.position = new Vector3 (5, 0, 15);
+		Assert.Contains ("  Resume (", game.play ("wait 1", "click Pause", "wait 1", "show"));
 		Assert.Equal (game.show (), game.play ("wait 2", "show"));
 		Assert.DoesNotContain ("  Resume (", game.play ("click Resume", "show"));
 		Assert.NotEqual (game.show (), game.play ("wait 0.5", "show"));
