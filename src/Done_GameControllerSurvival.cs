@@ -64,27 +64,28 @@ public class Done_GameControllerSurvival : MonoBehaviour
 			time += Time.deltaTime;
 			if(!gameOver)
 			{
-				// The time value keeps growing, so the distance gained each frame keeps growing
-				// too. At time = 60 s, each frame adds 0.5.
-				totalDistance += time / 120;
+				// The time value keeps growing, so the distance gained each second keeps growing
+				// too. At time = 60 s, it adds 15 a second (0.5 a frame at 30 frames a second),
+				// whatever the frame rate.
+				totalDistance += time / 120 * Time.deltaTime * 30;
 				missionText.text = (totalDistance).ToString("0");
 
 			
 			}
 			background.scrollSpeed -= Time.deltaTime * 0.01f;
 		}
-		// Each tier takes effect only while the distance is inside its 1-unit window, and only
-		// while enemySpawn still holds the earlier value.
-		if(totalDistance > 500 && totalDistance < 501){
+		// Each tier takes effect once the distance passes its mark; a later tier overrides the
+		// earlier ones.
+		if(totalDistance > 500){
 			enemySpawn = 3;
 		}
-		if(totalDistance > 700 && totalDistance < 701){
+		if(totalDistance > 700){
 			enemySpawn = 2;
 		}
-		if(totalDistance > 1300 && totalDistance < 1301){
+		if(totalDistance > 1300){
 			enemySpawn = 1;
 		}
-		if(totalDistance > 4000 && totalDistance < 4001){
+		if(totalDistance > 4000){
 			enemySpawn = 0;
 		}
 

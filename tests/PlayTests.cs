@@ -138,6 +138,12 @@ public class PlayTests
 		Assert.Equal (1, Game.count (fight, "ACHIEVEMENT_ID_1"));
 		Assert.True (number (fight, "Distance \\(.*\\) \"(\\d+)\"") > 20);
 		Assert.True (Game.find<Done_BGScroller> ("Background").scrollSpeed < -0.3f);
+		// Two more seconds at 60 frames a second add about 8, as at the host's 30.
+		Input.buttons [0] = true;
+		for (int i = 0; i < 120; i++)
+			Engine.frame (1 / 60f);
+		Input.buttons [0] = false;
+		Assert.InRange (number (game.show (), "Distance \\(.*\\) \"(\\d+)\"") - number (fight, "Distance \\(.*\\) \"(\\d+)\""), 7, 10);
 		string screen = fight;
 		for (int i = 0; i < 300 && screen.Contains ("  Player ("); i++)
 			screen = game.play ("wait 0.1", "show");
