@@ -34,7 +34,7 @@ public class Done_GameControllerBoss : MonoBehaviour
 	private bool goldAsteroidFlag;
 	private bool missionScoreStarFlag;
 
-	private bool bossDestoyed;
+	private bool bossDestroyed;
 	
 	//for pooling instance of the hazards
 	private List<List<GameObject>> poolList;
@@ -48,7 +48,7 @@ public class Done_GameControllerBoss : MonoBehaviour
 		CreateObjectPools();
 		
 		//destroy boss flag
-		bossDestoyed = false;
+		bossDestroyed = false;
 		
 		gameOver = false;
 		restart = false;
@@ -92,27 +92,27 @@ public class Done_GameControllerBoss : MonoBehaviour
 					// Random.Range with ints excludes the max, so waves pick only indices 0 to
 					// Length-2. The last hazard is kept for the halfway bonus drop, and the pools
 					// have no entry for it.
-					GameObject hazardt = getPooledObject (Random.Range (0, hazards.Length - 1));
+					GameObject hazard = getPooledObject (Random.Range (0, hazards.Length - 1));
 				
 					// Position is set before activation, and the component starts run after it, on
 					// an active object.
-					hazardt.transform.position = new Vector3 (Random.Range (-spawnValues.x, spawnValues.x), spawnValues.y, spawnValues.z);
-					hazardt.SetActive (true);
+					hazard.transform.position = new Vector3 (Random.Range (-spawnValues.x, spawnValues.x), spawnValues.y, spawnValues.z);
+					hazard.SetActive (true);
 				
 					//various combination
-					if (hazardt.GetComponent<Done_DestroyByTime> () != null)
+					if (hazard.GetComponent<Done_DestroyByTime> () != null)
 					{
-						hazardt.GetComponent<Done_DestroyByTime> ().startAutoDestruction ();
+						hazard.GetComponent<Done_DestroyByTime> ().startAutoDestruction ();
 					}
 				
-					if (hazardt.GetComponent<Done_WeaponController> () != null)
+					if (hazard.GetComponent<Done_WeaponController> () != null)
 					{
-						hazardt.GetComponent<Done_WeaponController> ().startFire ();
+						hazard.GetComponent<Done_WeaponController> ().startFire ();
 					}
 				
-					if (hazardt.GetComponent<Done_EvasiveManeuver> () != null)
+					if (hazard.GetComponent<Done_EvasiveManeuver> () != null)
 					{
-						hazardt.GetComponent<Done_EvasiveManeuver> ().startEvade ();
+						hazard.GetComponent<Done_EvasiveManeuver> ().startEvade ();
 					}
 				
 					yield return new WaitForSeconds (spawnWait);
@@ -169,22 +169,22 @@ public class Done_GameControllerBoss : MonoBehaviour
 			levelCompleteFlag = true;
 			Vector3 spawnPosition = new Vector3 (Random.Range (-3.3f, 3.3f), spawnValues.y, spawnValues.z);
 			Quaternion spawnRotation = Quaternion.identity;
-			GameObject bossStatus = (GameObject)Instantiate (bossPref, spawnPosition, spawnRotation);
-			if (bossStatus.GetComponent<Done_WeaponController> () != null)
+			GameObject boss = (GameObject)Instantiate (bossPref, spawnPosition, spawnRotation);
+			if (boss.GetComponent<Done_WeaponController> () != null)
 			{
-				bossStatus.GetComponent<Done_WeaponController> ().startFire ();
+				boss.GetComponent<Done_WeaponController> ().startFire ();
 			}
-			if (bossStatus.GetComponent<Done_EvasiveManeuver> () != null)
+			if (boss.GetComponent<Done_EvasiveManeuver> () != null)
 			{
-				bossStatus.GetComponent<Done_EvasiveManeuver> ().startEvade ();
+				boss.GetComponent<Done_EvasiveManeuver> ().startEvade ();
 			}
 			
 		}
 		
 		// DestroyBoss only sets the flag. The results screen appears on the next AddScore call, once.
-		if (bossDestoyed)
+		if (bossDestroyed)
 		{
-			bossDestoyed = false;
+			bossDestroyed = false;
 			//show ad
 			displayText.SetActive (false);
 			if (missionScoreStar <= score)
@@ -192,16 +192,16 @@ public class Done_GameControllerBoss : MonoBehaviour
 				missionScoreStarFlag = true;
 			}
 			UnityAdsScript.instance.showVideoAd ();
-			GameObject sText = Instantiate (levelComplete, new Vector3 (0, 0, 3.71f), Quaternion.identity) as GameObject;
-			sText.GetComponent<Done_LevelComplete> ().setNextLevel (NextLevelName);
-			sText.GetComponent<Done_LevelComplete> ().updateScores("Score: " + scoreText.text, "Score = " + missionScoreStar, goldAsteroidFlag, missionScoreStarFlag);
-			sText.GetComponent<Done_LevelComplete> ().updateTotalScore (score);
+			GameObject complete = Instantiate (levelComplete, new Vector3 (0, 0, 3.71f), Quaternion.identity) as GameObject;
+			complete.GetComponent<Done_LevelComplete> ().setNextLevel (NextLevelName);
+			complete.GetComponent<Done_LevelComplete> ().updateScores("Score: " + scoreText.text, "Score = " + missionScoreStar, goldAsteroidFlag, missionScoreStarFlag);
+			complete.GetComponent<Done_LevelComplete> ().updateTotalScore (score);
 		}
 	}
 	
 	public void DestroyBoss()
 	{
-		bossDestoyed = true;
+		bossDestroyed = true;
 	}
 	
 	void UpdateScore ()

@@ -68,7 +68,7 @@ public class Done_GameControllerSurvival : MonoBehaviour
 				// too. At time = 60 s, it adds 15 a second (0.5 a frame at 30 frames a second),
 				// whatever the frame rate.
 				totalDistance += time / 120 * Time.deltaTime * 30;
-				missionText.text = (totalDistance).ToString("0");
+				missionText.text = totalDistance.ToString("0");
 
 			
 			}
@@ -105,19 +105,19 @@ public class Done_GameControllerSurvival : MonoBehaviour
 				// The int upper bound of Random.Range is exclusive, so the last enemySpawn hazards
 				// are left out. With 6 hazards and enemySpawn = 4, only indices 0 and 1 spawn. At
 				// 0, indices 0 to 5 spawn. hazards.Length must stay above enemySpawn.
-				GameObject hazardt = getPooledObject(Random.Range(0, hazards.Length-enemySpawn));
-				hazardt.transform.position = new Vector3 (Random.Range(-spawnValues.x, spawnValues.x), spawnValues.y, spawnValues.z);
+				GameObject hazard = getPooledObject(Random.Range(0, hazards.Length-enemySpawn));
+				hazard.transform.position = new Vector3 (Random.Range(-spawnValues.x, spawnValues.x), spawnValues.y, spawnValues.z);
 				// Pooled objects keep their old state, so each behaviour is restarted on every
 				// reuse.
-				hazardt.SetActive(true);
-				if(hazardt.GetComponent<Done_DestroyByTime> () != null)
-					hazardt.GetComponent<Done_DestroyByTime>().startAutoDestruction();
-				if(hazardt.GetComponent<Done_WeaponController> () != null)
-					hazardt.GetComponent<Done_WeaponController>().startFire();
-				if(hazardt.GetComponent<Done_EvasiveManeuver> () != null)
-					hazardt.GetComponent<Done_EvasiveManeuver>().startEvade();
-				if(hazardt.GetComponent<Done_Mover> () != null)
-					hazardt.GetComponent<Done_Mover>().incrementSpeed(Time.deltaTime*15);
+				hazard.SetActive(true);
+				if(hazard.GetComponent<Done_DestroyByTime> () != null)
+					hazard.GetComponent<Done_DestroyByTime>().startAutoDestruction();
+				if(hazard.GetComponent<Done_WeaponController> () != null)
+					hazard.GetComponent<Done_WeaponController>().startFire();
+				if(hazard.GetComponent<Done_EvasiveManeuver> () != null)
+					hazard.GetComponent<Done_EvasiveManeuver>().startEvade();
+				if(hazard.GetComponent<Done_Mover> () != null)
+					hazard.GetComponent<Done_Mover>().incrementSpeed(Time.deltaTime*15);
 				yield return new WaitForSeconds (spawnWait);
 			}
 
@@ -147,9 +147,9 @@ public class Done_GameControllerSurvival : MonoBehaviour
 	{
 		Vector3 spawnPosition = spawnText.transform.position;
 		Quaternion spawnRotation = Quaternion.identity;
-		GameObject ovject = Instantiate(spawnText, spawnPosition, spawnRotation) as GameObject;
-		ovject.GetComponent<GUIText>().text = point;
-		ovject.GetComponent<Done_TextPosition>().startShowScore();
+		GameObject textShow = Instantiate(spawnText, spawnPosition, spawnRotation) as GameObject;
+		textShow.GetComponent<GUIText>().text = point;
+		textShow.GetComponent<Done_TextPosition>().startShowScore();
 	}
 	public void AddScore (int newScoreValue)
 	{
@@ -200,14 +200,14 @@ public class Done_GameControllerSurvival : MonoBehaviour
 	{
 		poolList = new List<List<GameObject>>();
 		for(int j = 0; j < hazards.Length; j++){
-			List<GameObject> tempList = new List<GameObject>();
-			Vector3 sP = new Vector3 (Random.Range(-spawnValues.x, spawnValues.x), spawnValues.y, spawnValues.z);
-			Quaternion sR = Quaternion.Euler(hazards[j].transform.eulerAngles);
-			GameObject ovject = (GameObject) Instantiate(hazards[j], sP, sR);
-			ovject.SetActive(false);
-			tempList.Add(ovject);
-			poolList.Add(tempList);
-			Debug.Log("Rotacion" +ovject.transform.rotation.eulerAngles.y);
+			List<GameObject> pool = new List<GameObject>();
+			Vector3 spawnPosition = new Vector3 (Random.Range(-spawnValues.x, spawnValues.x), spawnValues.y, spawnValues.z);
+			Quaternion spawnRotation = Quaternion.Euler(hazards[j].transform.eulerAngles);
+			GameObject obj = (GameObject) Instantiate(hazards[j], spawnPosition, spawnRotation);
+			obj.SetActive(false);
+			pool.Add(obj);
+			poolList.Add(pool);
+			Debug.Log("Rotacion" +obj.transform.rotation.eulerAngles.y);
 		}
 	}
 	/// <summary>
@@ -216,18 +216,18 @@ public class Done_GameControllerSurvival : MonoBehaviour
 	/// </summary>
 	private GameObject getPooledObject(int objectType)
 	{
-		List<GameObject> tempList = poolList[objectType];
-		for(int i = 0; i < tempList.Count; i++){
-			if(!tempList[i].activeInHierarchy){
-				return tempList[i];
+		List<GameObject> pool = poolList[objectType];
+		for(int i = 0; i < pool.Count; i++){
+			if(!pool[i].activeInHierarchy){
+				return pool[i];
 			}
 		}
 		
-		Vector3 sP = new Vector3 (Random.Range(-spawnValues.x, spawnValues.x), spawnValues.y, spawnValues.z);
-		Quaternion sR = Quaternion.Euler(hazards[objectType].transform.eulerAngles);
-		GameObject ovject = (GameObject) Instantiate(hazards[objectType], sP, sR);
-		ovject.SetActive(false);
-		tempList.Add(ovject);
-		return ovject;		
+		Vector3 spawnPosition = new Vector3 (Random.Range(-spawnValues.x, spawnValues.x), spawnValues.y, spawnValues.z);
+		Quaternion spawnRotation = Quaternion.Euler(hazards[objectType].transform.eulerAngles);
+		GameObject obj = (GameObject) Instantiate(hazards[objectType], spawnPosition, spawnRotation);
+		obj.SetActive(false);
+		pool.Add(obj);
+		return obj;		
 	}
 }

@@ -18,9 +18,9 @@ public class Done_ObjectPolling : MonoBehaviour {
 	public void instantiate(){
 		pooledObjects = new List<GameObject>();
 		for(int i = 0; i < pooledAmount; i++){
-			GameObject ovject = (GameObject) Instantiate(pooledObject);
-			ovject.SetActive(false);
-			pooledObjects.Add(ovject);
+			GameObject obj = (GameObject) Instantiate(pooledObject);
+			obj.SetActive(false);
+			pooledObjects.Add(obj);
 		}
 	}
 
@@ -37,9 +37,9 @@ public class Done_ObjectPolling : MonoBehaviour {
 		
 		if(willGrow){
 			// A grown object is returned still active, unlike the prefilled ones.
-			GameObject ovject = (GameObject) Instantiate(pooledObject);
-			pooledObjects.Add(ovject);
-			return ovject;
+			GameObject obj = (GameObject) Instantiate(pooledObject);
+			pooledObjects.Add(obj);
+			return obj;
 		}
 
 		return null;
