@@ -26,8 +26,7 @@ public class Done_LevelComplete : MonoBehaviour {
 	void Update () {
         if (Input.GetMouseButtonDown(0))
         {
-            RaycastHit hit;
-            hit = new RaycastHit();
+            RaycastHit hit = new RaycastHit();
             bool isHit = Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit);
             if (isHit)
             {
@@ -57,7 +56,7 @@ public class Done_LevelComplete : MonoBehaviour {
     /// </summary>
     public void updateScores(string totalScore,string missionScore,bool goldAsteroidFlag,bool missionScoreStarFlag)
     {
-        if ((Application.loadedLevelName == "Level12"))
+        if (Application.loadedLevelName == "Level12")
         {
 
             Achievements achiv;
@@ -143,25 +142,25 @@ public class Done_LevelComplete : MonoBehaviour {
     /// </summary>
     public bool isAllStarsUnlocked()
     {
-        bool flag = true;
+        bool allUnlocked = true;
         for (int i = 1; i <= 12; i++)
         {
             if (PlayerPrefs.GetInt("Level" + i + "-Star1") == 0)
             {
-                flag = false;
+                allUnlocked = false;
                 break;
             }
             if (PlayerPrefs.GetInt("Level" + i + "-Star2") == 0)
             {
-                flag = false;
+                allUnlocked = false;
                 break;
             }
             if (PlayerPrefs.GetInt("Level" + i + "-Star3") == 0)
             {
-                flag = false;
+                allUnlocked = false;
                 break;
             }
         }
-        return flag;
+        return allUnlocked;
     }
 }

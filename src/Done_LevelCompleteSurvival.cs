@@ -30,8 +30,7 @@ public class Done_LevelCompleteSurvival : MonoBehaviour {
 	void Update () {
 		if (Input.GetMouseButtonDown(0))
 		{
-			RaycastHit hit;
-			hit = new RaycastHit();
+			RaycastHit hit = new RaycastHit();
 			bool isHit = Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit);
 			if (isHit){
 					if(hit.transform.gameObject.tag == "ButtonRestart")
@@ -132,8 +131,8 @@ public class Done_LevelCompleteSurvival : MonoBehaviour {
 		distanceInt = int.Parse(distance);
 		this.score.text = "Score: " + score;
 		// The total is computed before it is saved, so the displayed total matches the stored one.
-		int sTotal = PlayerPrefs.GetInt("TotalScore") + int.Parse(score);
-		totalScore.text = "Total: " +sTotal;
+		int total = PlayerPrefs.GetInt("TotalScore") + int.Parse(score);
+		totalScore.text = "Total: " +total;
 		PlayerPrefs.SetInt("TotalScore",PlayerPrefs.GetInt("TotalScore") + int.Parse(score));
 		this.distance.text = "Distance: "+ distance + " Km";
 		// The record changes only when the new distance is strictly greater.
