@@ -86,7 +86,7 @@ public class Done_PlayerController : MonoBehaviour
 
 		// Speed is applied twice, so velocity is acceleration.x * speed² / 3; speed 6 and tilt 0.5
 		// give 12 units/s.
-		Vector3 movement = new Vector3 (moveHorizontal*((speed/3)), 0.0f, 0.0f);
+		Vector3 movement = new Vector3 (moveHorizontal*(speed/3), 0.0f, 0.0f);
 		rigidbody.velocity = movement * speed;
 
 		// Position is clamped after velocity is set, keeping the ship inside the boundary; y is

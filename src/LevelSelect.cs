@@ -1,6 +1,4 @@
 using UnityEngine;
-using System;
-using System.Collections.Generic;
 
 /// <summary>
 /// Level picker screen. Each click raycasts from the main camera, and a hit on a button under a
@@ -11,8 +9,6 @@ public class LevelSelect : MonoBehaviour {
 	public AudioClip audioButton;
 	public LanguageManager xmlLang;
 	public GameObject instructions;
-
-	static Dictionary<String,int> dt;
 
 	void Update () {
 		if(Input.GetMouseButtonDown(0))
