@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 1 to 7, from the example's main menu.
+/// The main menu, level select, stores, Google Play bar and social buttons, from the example's main menu.
 /// </summary>
 public class MainMenuTests
 {

@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 8 to 14: story levels and survival, entered from the example's main menu.
+/// Story levels and survival, entered from the example's main menu.
 /// </summary>
 public class PlayTests
 {
